@@ -415,7 +415,7 @@ namespace Infragistics.WebUI.Shared
                 // names, e.g. {"Arial","Verdana"} gives "font-family:Arial,Verdana;".
                 if (f.Names[i].Length > 1)
                 {
-                    if (i == 0) 
+                    if (!needComma) 
                         str.Append(start); 
                     
                     if (needComma) 
@@ -574,7 +574,7 @@ namespace Infragistics.WebUI.Shared
             }
             
             // check for if all border widths are 0 - hence the border is a waste of space to draw
-            if ((!isSpecified_for_width && (width.Value == 0)) || (!isSpecified_for_style && (sty == BorderStyle.None)))
+            if ((!isSpecified_for_width && (this.widths[0].Value == 0)) || (!isSpecified_for_style && (this.styles[0] == BorderStyle.None)))
                 return false;
             
             // finally, begin actual serialization
@@ -602,7 +602,7 @@ namespace Infragistics.WebUI.Shared
             // Style names come from the enum, e.g. "Solid"; CSS reads these keywords without
             // regard to case.
             if (!isSpecified_for_style)
-                str.Append(sty.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                str.Append(this.styles[0].ToString(System.Globalization.CultureInfo.InvariantCulture));
             else 
                 for (int i = 0; i < 4; i++)  
                 {
@@ -614,14 +614,14 @@ namespace Infragistics.WebUI.Shared
             // we output an empty border color, even if we don't need specific colors for the border sides
             // because we are going to have an empty border. but the empty border is much better than the 
             // transparent border
-            if (isSpecified_for_color || !clr.IsEmpty || onePixel) 
+            if (isSpecified_for_color || !this.colors[0].IsEmpty || onePixel) 
             {
                 str.Append("border-color:");
 				
                 // A uniform empty colour reaches here only when onePixel is set, and it falls back
                 // to Gray.
                 if (!isSpecified_for_color) 
-                    str.Append(ColorTranslator.ToHtml(clr.IsEmpty ? Color.Gray : clr));
+                    str.Append(ColorTranslator.ToHtml(this.colors[0].IsEmpty ? Color.Gray : this.colors[0]));
                 // in this case, each border side needs a property
                 // output color for top, right, bottom, left - in sequence, space delimited
                 else 
