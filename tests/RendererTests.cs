@@ -84,12 +84,14 @@ namespace Infragistics.WebUI.Shared.Tests
             style.BorderColor = Color.Blue;
             Assert.Equal("border-width:2px;border-style:Dashed;border-color:Blue;", renderer.Border(style, null, false));
 
-            BorderDetails sides = new BorderDetails();
-            sides.WidthBottom = Unit.Pixel(3);
-            sides.StyleLeft = BorderStyle.Dotted;
-            sides.ColorRight = Color.Red;
+            // A Style of this library brings its own BorderDetails.
+            Style own = new Style();
+            own.CopyFrom(style);
+            own.BorderDetails.WidthBottom = Unit.Pixel(3);
+            own.BorderDetails.StyleLeft = BorderStyle.Dotted;
+            own.BorderDetails.ColorRight = Color.Red;
             Assert.Equal("border-width:2px 2px 3px 2px;border-style:Dashed Dashed Dashed Dotted;border-color:Blue Red Blue Blue;",
-                renderer.Border(style, sides, false));
+                renderer.Border(own, null, false));
 
             // Sides that agree replace the values of the whole border.
             BorderDetails same = new BorderDetails();
@@ -130,6 +132,7 @@ namespace Infragistics.WebUI.Shared.Tests
         public void StyleViewStateCarriesItsParts()
         {
             Style style = new Style();
+            // Padding is made before tracking starts, Margin and BorderDetails after.
             style.Padding.ToString();
             ((IStateManager)style).TrackViewState();
             style.Margin.Top = Unit.Pixel(4);
