@@ -301,7 +301,7 @@ namespace Infragistics.WebUI.Shared
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Left.GetHashCode() ^ this.Top.GetHashCode() ^ this.Right.GetHashCode() ^ this.Bottom.GetHashCode();
         }
 
         #endregion Overrides

@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>
 		/// Returned for as long as ImageDirectory has never been set.
 		/// </summary>
-		private const string imageDirectoryDefault      = "/ig_images2";
+		private const string imageDirectoryDefault      = "/ig_images2/";
 		
 		#endregion //Consts
 		

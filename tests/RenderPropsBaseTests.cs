@@ -12,7 +12,7 @@ namespace Infragistics.WebUI.Shared.Tests
             Assert.True(props.CompactRendering);
             Assert.Equal("/igdrp_script/ig_WebDropDown.js", props.JavaScriptFileName);
             Assert.Equal("/ig_common/scripts/ig_csom.js", props.JavaScriptFileNameCommon);
-            Assert.Equal("/ig_images2", props.ImageDirectory);
+            Assert.Equal("/ig_images2/", props.ImageDirectory);
 
             props.ImageDirectory = @"a\b";
             Assert.Equal("a/b/", props.ImageDirectory);
