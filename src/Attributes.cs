@@ -47,7 +47,7 @@ namespace Infragistics.WebUI.Shared
 
         #region Public Methods and Properties
 
-        #region Description
+        #region Top
         /// <summary>
         /// Description: Gets/Sets the Top property.
         /// </summary>
@@ -72,7 +72,7 @@ namespace Infragistics.WebUI.Shared
         }
         #endregion Top
 
-        #region Description
+        #region Left
         /// <summary>
         /// Description: Gets/Sets the Left property.
         /// </summary>
@@ -96,7 +96,7 @@ namespace Infragistics.WebUI.Shared
         }
         #endregion Left
 
-        #region Description
+        #region Right
         /// <summary>
         /// Description: Gets/Sets the Right property.
         /// </summary>
@@ -120,7 +120,7 @@ namespace Infragistics.WebUI.Shared
         }
         #endregion Right
 
-        #region Description
+        #region Bottom
         /// <summary>
         /// Description: Gets/Sets the Bottom property.
         /// </summary>
@@ -165,7 +165,7 @@ namespace Infragistics.WebUI.Shared
             return ret;
         }
 
-        #region Description
+        #region IsEmpty
         /// <summary>
         /// Method that determines whether all 4 properties of the rectangle are empty.
         /// </summary>
@@ -179,7 +179,7 @@ namespace Infragistics.WebUI.Shared
         }
         #endregion IsEmpty
 
-        #region Description
+        #region Copy
         /// <summary>
         /// Method that copies the non-empty properties of another rectangle into this object.
         /// </summary>
@@ -201,7 +201,7 @@ namespace Infragistics.WebUI.Shared
         }
         #endregion Copy
 
-        #region Description
+        #region MergeWith
         /// <summary>
         /// Merges this object (primary) values with the values of the secondary object.
         /// </summary>
@@ -242,7 +242,7 @@ namespace Infragistics.WebUI.Shared
         }
         #endregion MergeWith
 
-        #region Description
+        #region Reset
         /// <summary>
         /// Method that resets the viewState by clearing its objects to empty states. [Note: This allows state to be reset for "bubbled" properties].
         /// </summary>
@@ -308,7 +308,7 @@ namespace Infragistics.WebUI.Shared
 
         #region IStateManager Related
 
-        #region Description
+        #region ViewState
         /// <summary>
         /// Description: Gets the ViewState property.
         /// </summary>
