@@ -173,7 +173,7 @@ namespace Infragistics.WebUI.Shared
         {
             // Checked first so that reading an unused rectangle does not create its StateBag
             // through the ViewState getter.
-            if (!IsDataPossible(this))
+            if (!HasData(this))
                 return true;
             return Top.IsEmpty && Left.IsEmpty && Right.IsEmpty && Bottom.IsEmpty;
         }
@@ -188,7 +188,7 @@ namespace Infragistics.WebUI.Shared
         {
             // Only non-empty sides of rect overwrite this object. This Top=1px and rect Top=2px
             // gives Top=2px, while an empty side of rect keeps this object's value.
-            if (!IsDataPossible(rect))
+            if (!HasData(rect))
                 return;
             Unit v = rect.Bottom;
             if (!v.IsEmpty) Bottom = v;
@@ -262,7 +262,7 @@ namespace Infragistics.WebUI.Shared
         /// True only if the rectangle exists and its bag holds at least one entry; the check never
         /// allocates a bag.
         /// </summary>
-        internal static bool IsDataPossible(Rectangle rect)
+        internal static bool HasData(Rectangle rect)
         {
             if (rect == null)
                 return false;
