@@ -212,8 +212,7 @@ namespace Infragistics.WebUI.Shared
 		/// <returns></returns>
 		protected object[] CreateArray()
 		{
-			int count = checked(this.Count);
-			return new IKeyedObject[count];
+			return new IKeyedObject[this.Count];
 		}
 
         #endregion All
@@ -227,7 +226,7 @@ namespace Infragistics.WebUI.Shared
         /// <param name="index">Index to start copying objects at.</param>
         public void CopyTo(IKeyedObject[] array, int index)
 		{
-			((System.Collections.ICollection)this.List).CopyTo( array, index );
+			this.List.CopyTo( array, index );
 		}
 
 		#endregion CopyTo

@@ -301,9 +301,7 @@ namespace Infragistics.WebUI.Shared
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual object SaveViewState()
 		{
-			object state = ((IStateManager)ViewState).SaveViewState();
-			
-			return state;
+			return ((IStateManager)ViewState).SaveViewState();
 		}
 
 		#endregion SaveViewState
